@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Verses : MonoBehaviour
+{
+    public void ResetPosition()
+    {
+
+    }
+
+}
