@@ -49,3 +49,32 @@ public class Translations
     [CanBeNull] public string name;
     [CanBeNull] public string description_short;
 }
+
+[Serializable]
+public class Organizations
+{
+    public int id;
+    [CanBeNull] public string slug;
+    [CanBeNull] public string abbreviation;
+    [CanBeNull] public string primaryColor;
+    [CanBeNull] public string secondaryColor;
+    public int inactive;
+    [CanBeNull] public string url_facebook;
+    [CanBeNull] public string url_website;
+    [CanBeNull] public string url_donate;
+    [CanBeNull] public string url_twitter;
+    [CanBeNull] public string address;
+    [CanBeNull] public string address2;
+    [CanBeNull] public string city;
+    [CanBeNull] public string state;
+    [CanBeNull] public string country;
+    public int zip;
+    [CanBeNull] public string phone;
+    [CanBeNull] public string email;
+    [CanBeNull] public string email_director;
+    public double latitude;
+    public double longitude;
+    [CanBeNull] public string laravel_through_key;
+    [CanBeNull] public List<Logos> logos;
+    [CanBeNull] public List<Translations> translations;
+}
