@@ -137,7 +137,8 @@ namespace Example
             var extraPanel = Obj("ExtraPanel", root, false);
             var questions = Obj("Questions", extraPanel);
             var extra = Obj("Extra", root).AddComponent<ExtraContentManager>()
-                .Set("extraContent", extraPanel).Set("mainScreen", screen).Set("buttonInstantiator", instantiator);
+                .Set("extraContent", extraPanel).Set("mainScreen", screen).Set("buttonInstantiator", instantiator)
+                .Set("answerText", Obj("AnswerText", extraPanel).AddComponent<TextMeshProUGUI>());
             Button("ExtraButton", root, "Extra content", extra.OpenExtraContent);
 
             // Prefabs

@@ -32,6 +32,7 @@ public class ButtonInstantSuperScroll : MonoBehaviour, ICreateButtons
         // The data source is sized from totalDataCount once at Start; changing the field after
         // that has no effect on it.
         _dataSourceMgr = new DataSourceMgr<SimpleItemData>(totalDataCount);
+        loopListView.InitListView(_dataSourceMgr.TotalItemCount, OnGetItemByIndex);
     }
 
     LoopListViewItem2 OnGetItemByIndex(LoopListView2 listView, int index)

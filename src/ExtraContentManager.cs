@@ -28,6 +28,10 @@ public class ExtraContentManager : MonoBehaviour
     /// visible with no question buttons.
     /// </summary>
     [SerializeField] private Torvitro.ButtonInstantiator buttonInstantiator;
+    /// <summary>
+    /// The extra panel's text that displays the answer to the clicked question.
+    /// </summary>
+    [SerializeField] private TextMeshProUGUI answerText;
 
     /// <summary>
     /// Unity calls Start once before the first frame. Its body is empty, so nothing here needs to
@@ -95,10 +99,11 @@ public class ExtraContentManager : MonoBehaviour
     }
 
     /// <summary>
-    /// This takes no parameters and has an empty body, so calling it currently has no effect.
+    /// Shows the answer at the question's zero-based index, as sent by its question button.
     /// </summary>
-    public void DisplayAnswer()
+    public void DisplayAnswer(int questionNum)
     {
+        answerText.text = _puritanCatechismAnswers[questionNum];
     }
 
     /// <summary>

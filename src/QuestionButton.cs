@@ -6,10 +6,12 @@ public class QuestionButton : MonoBehaviour
 {
     public int questionNum;
     public Text qText;
+    private ExtraContentManager _extraContentManager;
 
     // Start is called before the first frame update
     void Start()
     {
+        _extraContentManager = FindObjectOfType<ExtraContentManager>();
         // Requires a Button component on the same GameObject.
         GetComponent<Button>().onClick.AddListener(QuestionButtonClicked);
     }
@@ -21,9 +23,10 @@ public class QuestionButton : MonoBehaviour
     }
 
     /// <summary>
-    /// Clicks reach this handler, which has no body.
+    /// Shows this question's answer on the extra panel.
     /// </summary>
     public void QuestionButtonClicked()
     {
+        _extraContentManager.DisplayAnswer(questionNum);
     }
 }

@@ -104,7 +104,7 @@ public class VerseButtonWhiteText : MonoBehaviour
                 for (int i = 0; i < newChar.Length; i++)
                 {
                     char j = newChar[i];
-                    currentChar = Input.inputString[Input.inputString.Length - 1];
+                    currentChar = j;
                     _bibleBrain.UpdateLastChar(currentChar);
 
 

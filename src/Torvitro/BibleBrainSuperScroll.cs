@@ -64,7 +64,7 @@ namespace Torvitro
         void Start()
         {
             nullFilesets = 
-                JsonConvert.DeserializeObject<NullFilesets>(PlayerPrefs.GetString("NullFilesets"));
+                JsonConvert.DeserializeObject<NullFilesets>(PlayerPrefs.GetString("NullFilesets")) ?? new NullFilesets();
 
             if (!nullFilesets.null_filesets_list.Contains("ENGESH"))
             {
