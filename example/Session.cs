@@ -90,12 +90,12 @@ namespace Example
                     Find<TMP_Dropdown>(dropdownName).value = index;
                     break;
                 case "select":
-                    EventSystem.current.SetSelectedGameObject(FindObject(rest, g => true));
+                    EventSystem.current.SetSelectedGameObject(Find<Selectable>(rest).gameObject);
                     break;
                 case "hover":
                 case "leave":
                     var data = new PointerEventData(EventSystem.current);
-                    foreach (var c in FindObject(rest, g => true).GetComponents<Component>())
+                    foreach (var c in FindObject(rest, g => g.GetComponent<IEventSystemHandler>() != null).GetComponents<Component>())
                     {
                         if (verb == "hover" && c is IPointerEnterHandler enter) enter.OnPointerEnter(data);
                         if (verb == "leave" && c is IPointerExitHandler exit) exit.OnPointerExit(data);

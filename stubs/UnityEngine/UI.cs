@@ -102,10 +102,13 @@ namespace UnityEngine.UI
             if (focused == this) focused = null;
         }
 
-        /// <summary>The example's `input` command: the text, then the end of the edit.</summary>
+        /// <summary>The example's `input` command: the field is focused, takes the text, and
+        /// ends the edit, which leaves no field focused.</summary>
         public void EnterText(string value)
         {
+            ActivateInputField();
             text = value;
+            DeactivateInputField();
             m_OnEndEdit.Invoke(m_Text);
         }
 
