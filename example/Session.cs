@@ -39,11 +39,12 @@ namespace Example
         /// <summary>One command line; a bad command or an unknown name prints why.</summary>
         public void Run(string line)
         {
-            line = line.Trim();
+            line = line.TrimEnd('\r', '\n').TrimStart();
             if (line.Length == 0) return;
             int space = line.IndexOf(' ');
             string verb = space < 0 ? line : line.Substring(0, space);
-            string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+            string rest = space < 0 ? "" : line.Substring(space + 1);
+            if (verb != "type") rest = rest.Trim();
             try
             {
                 Execute(verb, rest);
