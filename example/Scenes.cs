@@ -142,14 +142,7 @@ namespace Example
             Button("ExtraButton", root, "Extra content", extra.OpenExtraContent);
 
             // Prefabs
-            GameObject Prefab<T>(string name) where T : Component, new()
-            {
-                var go = Button(name, prefabs, name).gameObject;
-                go.AddComponent<T>();
-                return go;
-            }
-
-            var questionPrefab = Prefab<QuestionButton>("QuestionButton");
+            var questionPrefab = Prefab<QuestionButton>("QuestionButton", prefabs);
             questionPrefab.GetComponent<QuestionButton>().qText = questionPrefab.GetComponentInChildren<Text>(true);
 
             var versePrefab = Obj("VerseButton", prefabs);
@@ -170,15 +163,15 @@ namespace Example
             verseButton.Set("_whiteText", whiteScript).Set("whiteTextObj", whiteText.gameObject);
 
             instantiator.Set("bibleBrain", brain)
-                .Set("languageBtnPrefabNewUi", Prefab<LanguageButtons>("LanguageButton")).Set("languageButtonPrefabParent", languages)
-                .Set("langPageButtonPrefab", Prefab<PageButton>("PageButton"))
-                .Set("langSearchPageButtonPrefab", Prefab<SearchPageButton>("SearchPageButton"))
+                .Set("languageBtnPrefabNewUi", Prefab<LanguageButtons>("LanguageButton", prefabs)).Set("languageButtonPrefabParent", languages)
+                .Set("langPageButtonPrefab", Prefab<PageButton>("PageButton", prefabs))
+                .Set("langSearchPageButtonPrefab", Prefab<SearchPageButton>("SearchPageButton", prefabs))
                 .Set("langPageButtonPrefabParent", languagePages)
-                .Set("prevButtonPrefab", Prefab<PreviousButton>("PreviousButton"))
-                .Set("nextButtonPrefab", Prefab<NextButton>("NextButton"))
-                .Set("bibleBtnPrefabNewUi", Prefab<BibleButtons>("BibleButton")).Set("bibleButtonPrefabParent", bibles)
-                .Set("bookBtnPrefabNewUi", Prefab<BookButtons>("BookButton")).Set("bookButtonPrefabParent", books)
-                .Set("chapterBtnPrefabNewUi", Prefab<ChapterButtons>("ChapterButton")).Set("chapterButtonPrefabParent", chapters)
+                .Set("prevButtonPrefab", Prefab<PreviousButton>("PreviousButton", prefabs))
+                .Set("nextButtonPrefab", Prefab<NextButton>("NextButton", prefabs))
+                .Set("bibleBtnPrefabNewUi", Prefab<BibleButtons>("BibleButton", prefabs)).Set("bibleButtonPrefabParent", bibles)
+                .Set("bookBtnPrefabNewUi", Prefab<BookButtons>("BookButton", prefabs)).Set("bookButtonPrefabParent", books)
+                .Set("chapterBtnPrefabNewUi", Prefab<ChapterButtons>("ChapterButton", prefabs)).Set("chapterButtonPrefabParent", chapters)
                 .Set("parkParentInputField", parked)
                 .Set("verseBtnPrefabNewUi", versePrefab).Set("verseButtonParent", verseList)
                 .Set("questionButton", questionPrefab).Set("questionButtonParent", questions);
@@ -212,13 +205,6 @@ namespace Example
             var brain = Obj("Brain", root).AddComponent<BibleBrainSuperScroll>();
             var instantiator = Obj("Instantiator", root).AddComponent<ButtonInstantSuperScroll>();
             var prefabs = Obj("Prefabs", root, false);
-            GameObject Prefab<T>(string name) where T : Component, new()
-            {
-                var go = Button(name, prefabs, name).gameObject;
-                go.AddComponent<T>();
-                return go;
-            }
-
             var info = Text("InfoText", root);
             var page = Text("PageText", root);
             var copyright = Text("CopyrightText", root);
@@ -249,15 +235,15 @@ namespace Example
             listView.Set("itemPrefabs", new System.Collections.Generic.List<GameObject> { itemPrefab });
 
             instantiator.loopListView = listView;
-            instantiator.Set("languageButtonPrefab", Prefab<LanguageButtons>("LanguageButton")).Set("languageButtonPrefabParent", languages)
-                .Set("langPageButtonPrefab", Prefab<PageButton>("PageButton"))
-                .Set("langSearchPageButtonPrefab", Prefab<SearchPageButton>("SearchPageButton"))
+            instantiator.Set("languageButtonPrefab", Prefab<LanguageButtons>("LanguageButton", prefabs)).Set("languageButtonPrefabParent", languages)
+                .Set("langPageButtonPrefab", Prefab<PageButton>("PageButton", prefabs))
+                .Set("langSearchPageButtonPrefab", Prefab<SearchPageButton>("SearchPageButton", prefabs))
                 .Set("langPageButtonPrefabParent", languagePages)
-                .Set("prevButtonPrefab", Prefab<PreviousButton>("PreviousButton"))
-                .Set("nextButtonPrefab", Prefab<NextButton>("NextButton"))
-                .Set("bibleButtonPrefab", Prefab<BibleButtons>("BibleButton")).Set("bibleButtonPrefabParent", bibles)
-                .Set("bookButtonPrefab", Prefab<BookButtons>("BookButton")).Set("bookButtonPrefabParent", books)
-                .Set("chapterButtonPrefab", Prefab<ChapterButtons>("ChapterButton")).Set("chapterButtonPrefabParent", chapters);
+                .Set("prevButtonPrefab", Prefab<PreviousButton>("PreviousButton", prefabs))
+                .Set("nextButtonPrefab", Prefab<NextButton>("NextButton", prefabs))
+                .Set("bibleButtonPrefab", Prefab<BibleButtons>("BibleButton", prefabs)).Set("bibleButtonPrefabParent", bibles)
+                .Set("bookButtonPrefab", Prefab<BookButtons>("BookButton", prefabs)).Set("bookButtonPrefabParent", books)
+                .Set("chapterButtonPrefab", Prefab<ChapterButtons>("ChapterButton", prefabs)).Set("chapterButtonPrefabParent", chapters);
 
             brain.Set("buttonInstantiatorSuperScroll", instantiator).Set("verseNumber", numbers).Set("newLine", newLine)
                 .Set("versesText", versesText).Set("copyrightText", copyright).Set("currentPageText", page)
