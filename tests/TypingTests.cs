@@ -35,6 +35,8 @@ public class TypingTests : SceneTest
         Assert.Equal("Psalms 117 : 1", Text("VerseInfoText"));
         Run("key Tab");
         Assert.Equal("Psalms 117 : 2", Text("VerseInfoText"));
+        Run("click DarkText");
+        Assert.Equal("Psalms 117 : 1", Text("VerseInfoText"));
     }
 
     [Fact]
