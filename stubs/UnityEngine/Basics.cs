@@ -104,7 +104,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space, KeypadEnter, UpArrow, DownArrow, RightArrow, LeftArrow
+        None, Tab, Return, Escape, KeypadEnter, UpArrow, DownArrow, RightArrow, LeftArrow
     }
 
     /// <summary>What is pressed in the coming frame, set by the example (or a test) with Press.</summary>

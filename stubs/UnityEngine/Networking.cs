@@ -15,7 +15,7 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
-    public class UnityWebRequest : IDisposable
+    public class UnityWebRequest
     {
         const string ApiHost = "https://4.dbt.io";
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
@@ -26,8 +26,6 @@ namespace UnityEngine.Networking
         public string url { get; set; }
         public DownloadHandler downloadHandler { get; set; }
         public bool isDone { get; private set; }
-        public long responseCode { get; private set; }
-        public string error { get; private set; }
 
         public void SetRequestHeader(string name, string value) => m_Headers[name] = value;
 
@@ -41,19 +39,15 @@ namespace UnityEngine.Networking
             try
             {
                 using var response = s_Client.Send(message);
-                responseCode = (long)response.StatusCode;
                 var body = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 if (downloadHandler != null) downloadHandler.text = body;
-                if (!response.IsSuccessStatusCode) error = "HTTP/1.1 " + responseCode;
             }
             catch (Exception e) when (e is HttpRequestException || e is System.Threading.Tasks.TaskCanceledException)
             {
-                error = e.Message;
+                Debug.LogError(url + ": " + e.Message);
             }
             isDone = true;
             return new UnityWebRequestAsyncOperation { isDone = true };
         }
-
-        public void Dispose() { }
     }
 }

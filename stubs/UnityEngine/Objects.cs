@@ -35,8 +35,6 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         readonly RectTransform m_Transform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -142,7 +140,6 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(routine);
-        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     public class Transform : Component, IEnumerable
@@ -153,8 +150,7 @@ namespace UnityEngine
         [SerializeField] Vector3 m_LocalScale = Vector3.one;
         [SerializeField] Vector3 m_LocalEulerAngles;
 
-        public Transform parent { get => m_Parent; set => SetParent(value); }
-        public int childCount => m_Children.Count;
+        public Transform parent => m_Parent;
         public Transform GetChild(int index) => m_Children[index];
         public IEnumerator GetEnumerator() => m_Children.ToList().GetEnumerator();
 
