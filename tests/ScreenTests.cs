@@ -45,16 +45,6 @@ public class ScreenTests : SceneTest
     }
 
     [Fact]
-    public void TheInputFieldHelperFocusesAndEmptiesItsField()
-    {
-        ShowChapter("King James Version : C", "Psalms", "PSA: 117", typing: true);
-        Run("toggle InputFieldToggle on", "click OK", "type O p", "input SearchField x");
-        Run("call VerseInputField ClickInputField");
-        var field = Get<UnityEngine.UI.InputField>("VerseInputField");
-        Assert.Equal(("", true), (field.text, field.isFocused));
-    }
-
-    [Fact]
     public void TheExtraPanelTakesTheMainScreensPlaceAndAQuestionShowsItsAnswer()
     {
         Run("click Extra content");

@@ -81,6 +81,15 @@ public class TypingTests : SceneTest
     }
 
     [Fact]
+    public void TheInputFieldHelperFocusesAndEmptiesItsField()
+    {
+        InputFieldModeOn();
+        Run("type O p", "input SearchField x", "call VerseInputField ClickInputField");
+        var field = Get<InputField>("VerseInputField");
+        Assert.Equal(("", true), (field.text, field.isFocused));
+    }
+
+    [Fact]
     public void MatchEntireVerseCountsAVerseOnlyWhenItIsWhole()
     {
         InputFieldModeOn();
