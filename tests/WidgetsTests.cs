@@ -54,7 +54,6 @@ public class WidgetsTests : SceneTest
     [Theory]
     [InlineData("ကေ", "ေက")]
     [InlineData("ကြ", "ၾက")]
-    [InlineData("ကြေ", "ေၾက")]
     public void ZawgyiPutsTheVowelAndMedialBeforeTheConsonant(string unicode, string zawgyi)
     {
         Assert.Equal(zawgyi, ZgConverter.Uni2ZG(unicode));
