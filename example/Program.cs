@@ -29,13 +29,13 @@ namespace Example
                 var session = new Session(scene);
                 Console.WriteLine($"Scene {scene} loaded; type `show` to see it, `quit` to end.");
                 string line;
-                while (!Session.HasQuit && (line = Console.ReadLine()) != null)
+                while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
                 {
                     session.Run(line);
                 }
 
                 // The end of the input quits too, so what OnDisable saves is kept.
-                if (!Session.HasQuit)
+                if (!Engine.HasQuit)
                 {
                     session.Run("quit");
                 }

@@ -29,8 +29,6 @@ namespace Example
             Frames(1);
         }
 
-        public static bool HasQuit => Engine.HasQuit;
-
         public void Frames(int count)
         {
             for (int i = 0; i < count && !Engine.HasQuit; i++) Engine.Frame(Step);

@@ -56,7 +56,7 @@ public abstract class SceneTest : IDisposable
         .Where(t => t.gameObject.activeInHierarchy)
         .Select(t => t.GetComponentInChildren<Text>().text).ToArray();
 
-    /// <summary>Typing one verse in the main scene: the verse buttons, verse 1 selected.</summary>
+    /// <summary>Shows a chapter of an English Bible in the main scene, as text or, with typing, as verse buttons.</summary>
     protected void ShowChapter(string bible, string book, string chapter, bool typing = false)
     {
         Run($"toggle TypingToggle {(typing ? "on" : "off")}", "click English", "click " + bible, "click " + book, "click " + chapter);
