@@ -146,7 +146,7 @@ namespace Example
                     .FirstOrDefault(m => m.Name == words[1] && m.GetParameters().Length == args.Length);
                 if (method == null) continue;
                 var values = method.GetParameters()
-                    .Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+                    .Select((p, i) => Argument(args[i], p.ParameterType)).ToArray();
                 try
                 {
                     var result = method.Invoke(component, values);
@@ -159,6 +159,19 @@ namespace Example
                 return;
             }
             throw new CommandException($"No public method {words[1]} with {args.Length} arguments on {words[0]}");
+        }
+
+        /// <summary>An argument converted to the parameter's type; one that can't be is a bad command.</summary>
+        static object Argument(string arg, Type type)
+        {
+            try
+            {
+                return Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+            }
+            catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
+            {
+                throw new CommandException($"The argument {arg} is not a {type.Name}");
+            }
         }
 
         /// <summary>Every active object, in hierarchy order.</summary>
