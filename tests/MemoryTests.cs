@@ -21,7 +21,7 @@ public class MemoryTests : SceneTest
     public void TypedVersesAreRememberedAcrossARestartAndTheToggleAsksFirst()
     {
         Run("toggle VerseMemoryToggle on");
-        Assert.StartsWith("Word2 will remember each verse", Get<TMPro.TMP_Text>("DeleteDialogTmp").text);
+        Assert.Contains("will remember each verse you type", Get<TMPro.TMP_Text>("DeleteDialogTmp").text);
         Run("click Cancel");
         Assert.False(Get<Toggle>("VerseMemoryToggle").isOn);
         Assert.Null(Obj("DeleteDialog"));
