@@ -182,15 +182,15 @@ public class BibleBrain : MonoBehaviour
     }
 
     /// <summary>
-    /// The raw field text goes into the URL path, and is passed on so that search page buttons can
-    /// rebuild the search URL.
+    /// The field text goes into the URL path escaped, and is passed on so that search page buttons
+    /// can rebuild the search URL.
     /// </summary>
     public void GetLangForSearchField()
     {
         string searchText = inputFieldSearchLang.text;
         ShowInfo("Searching: " + searchText);
         StartCoroutine(SearchBibleLanguagesAndCallForButtons(
-            "https://4.dbt.io/api/languages/search/" + searchText + "?v=4&key=", searchText, true));
+            "https://4.dbt.io/api/languages/search/" + System.Uri.EscapeDataString(searchText) + "?v=4&key=", searchText, true));
     }
 
     public void SetCurrentPageText(int page)
@@ -268,7 +268,7 @@ public class BibleBrain : MonoBehaviour
                 for (int i = 1; totalPages > 1 && i < totalPages + 1; i++)
                 {
                     buttonInstantiator.InstantiateSearchLangPageButtons(i,
-                        $"https://4.dbt.io/api/languages/search/{searchText}?page={i}&v=4&key=", searchText);
+                        $"https://4.dbt.io/api/languages/search/{System.Uri.EscapeDataString(searchText)}?page={i}&v=4&key=", searchText);
                 }
             }
         });

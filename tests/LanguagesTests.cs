@@ -71,6 +71,7 @@ public class LanguagesTests : SceneTest
         var languages = Labels("Languages");
         Assert.Equal(16, languages.Length);
         Assert.Equal("العربية / العربية  Arabic", languages[7]);
+        Assert.Equal("hin", Get<Torvitro.LanguageButtons>("हिन्दी").iso);
 
         Run("click Deutsch");
         Assert.Equal(new[] { "Lutherbibel 1912 : C" }, Labels("Bibles"));

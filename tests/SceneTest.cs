@@ -27,16 +27,21 @@ public abstract class SceneTest : IDisposable
     {
         if (api == null)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            api = new ScriptureApiServer(ScriptureApiServer.DefaultDataFolder, port);
+            api = new ScriptureApiServer(ScriptureApiServer.DefaultDataFolder, FreePort());
             api.Start();
         }
         Environment.SetEnvironmentVariable("DBT_API_URL", api.Url);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dataFolder);
         UnityEngine.Debug.Output = TextWriter.Null;
+    }
+
+    protected static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     /// <summary>Loads the scene; a second load is a restart over the same saved data.</summary>

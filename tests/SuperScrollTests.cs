@@ -51,6 +51,16 @@ public class SuperScrollTests : SceneTest
     }
 
     [Fact]
+    public void ARequestThatReachesNoServerLeavesTheListsAsTheyWere()
+    {
+        Run("call Brain GetTextBibles eng English");
+        System.Environment.SetEnvironmentVariable("DBT_API_URL", "http://127.0.0.1:" + FreePort());
+        Run("call Brain GetAllLanguages", "call Brain GetTextBibles eng English", "call Brain GetAllBibles eng",
+            "call Brain GetBooks ENGKJVC_ET ENGKJV", "call Brain GetCopyrightInfo ENGKJVC_ET", "call Brain ShowVerses 117");
+        Assert.Equal(3, Labels("Bibles").Length);
+    }
+
+    [Fact]
     public void AnEmptyFilesetIsRememberedUntilResetAndMessagesClearAfterTheirTime()
     {
         Run("call Brain GetBooks ENGEMPN_ET ENGEMP");

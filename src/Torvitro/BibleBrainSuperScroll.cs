@@ -179,7 +179,7 @@ namespace Torvitro
 
         
         /// <summary>
-        /// The raw field text goes into the URL path. The same text is passed on so that page
+        /// The field text goes into the URL path escaped. The same text is passed on so that page
         /// buttons can rebuild the search URL.
         /// </summary>
         public void GetLangForSearchField()
@@ -187,7 +187,7 @@ namespace Torvitro
             string searchText = inputField.text;
             infoText.text = "Searching: " + inputField.text;
             StartCoroutine(SearchBibleLanguagesAndCallForButtons(
-                "https://4.dbt.io/api/languages/search/" + searchText + "?v=4&key=", searchText, true));
+                "https://4.dbt.io/api/languages/search/" + System.Uri.EscapeDataString(searchText) + "?v=4&key=", searchText, true));
         }
         
 
@@ -332,7 +332,7 @@ namespace Torvitro
 
 
 
-            if (getRequest.isDone)
+            if (getRequest.result == UnityWebRequest.Result.Success)
             {
                 var perPage = languageData.meta.pagination.per_page;
                 var currentPage = languageData.meta.pagination.current_page;
@@ -397,9 +397,9 @@ namespace Torvitro
                     MissingMemberHandling = MissingMemberHandling.Ignore
                 });
 
-            // isDone is true once the yield above has returned. It does not mean the request
-            // succeeded, so a failed request reaches the parse with an error body.
-            if (getRequest.isDone)
+            // A request that reached no server has no body to read. An error reply parses with
+            // no data and is logged as no results.
+            if (getRequest.result != UnityWebRequest.Result.ConnectionError)
             {
                 if (languageData.data != null)
                 {
@@ -415,8 +415,8 @@ namespace Torvitro
                     }
 
                     // One button per page, from 1 to total_pages inclusive. For example,
-                    // total_pages 3 gives buttons 1, 2 and 3. These links always carry the
-                    // text_plain filter, whichever list was loaded.
+                    // total_pages 3 gives buttons 1, 2 and 3. Each link is the loaded list's link
+                    // with that page, so the filter or search of the list is kept.
                     if (generatePages)
                     {
                         ClearLanguagePageButtons();
@@ -424,7 +424,7 @@ namespace Torvitro
                         {
                             
                             buttonInstantiatorSuperScroll.InstantiateLangPageButtons(i, 
-                                $"https://4.dbt.io/api/languages?page={i}&v=4&set_type_code=text_plain&key=");
+                                link.Replace("page=1&", "").Replace("?", $"?page={i}&"));
                         }
                     }
                 }
@@ -459,7 +459,7 @@ namespace Torvitro
                     MissingMemberHandling = MissingMemberHandling.Ignore
                 });
             
-            if (getRequest.isDone)
+            if (getRequest.result != UnityWebRequest.Result.ConnectionError)
             {
                 if (languageData.data != null)
                 {
@@ -484,7 +484,7 @@ namespace Torvitro
                             {
 
     buttonInstantiatorSuperScroll.InstantiateSearchLangPageButtons(i, 
-        $"https://4.dbt.io/api/languages/search/{searchText}?page={i}&v=4&key=", searchText);
+        $"https://4.dbt.io/api/languages/search/{System.Uri.EscapeDataString(searchText)}?page={i}&v=4&key=", searchText);
                             }
                         }
                         else
@@ -517,7 +517,7 @@ namespace Torvitro
                 getRequest.downloadHandler.text);
 
 
-            if (getRequest.isDone)
+            if (getRequest.result == UnityWebRequest.Result.Success)
             {
                 for (int i = 0; i < bibleData.data.Count; i++)
                 {
@@ -658,7 +658,7 @@ namespace Torvitro
                 Debug.Log(PlayerPrefs.GetString("NullFilesets"));
             }
             
-            if (getRequest.isDone)
+            if (getRequest.result == UnityWebRequest.Result.Success)
             {
                 infoText.text = autonym;
                 
@@ -767,7 +767,7 @@ namespace Torvitro
                     NullValueHandling = NullValueHandling.Ignore 
                 });
 
-            if (getRequest.isDone)
+            if (getRequest.result == UnityWebRequest.Result.Success)
             {
                 buttonInstantiatorSuperScroll.ClearBibleButtons();
             
@@ -838,7 +838,7 @@ namespace Torvitro
                     getRequest.downloadHandler.text);
             
 
-            if (getRequest.isDone)
+            if (getRequest.result != UnityWebRequest.Result.ConnectionError)
             {
                 if (bookData.data != null)
                 {
@@ -911,7 +911,7 @@ namespace Torvitro
                 getRequest.downloadHandler.text);
             
 
-            if (getRequest.isDone)
+            if (getRequest.result != UnityWebRequest.Result.ConnectionError)
             {
                 if (bookData.data != null)
                 {
@@ -999,7 +999,7 @@ namespace Torvitro
                 getRequest.downloadHandler.text);
 
 
-            if (getRequest.isDone)
+            if (getRequest.result != UnityWebRequest.Result.ConnectionError)
             {
                 // The text is emptied and the container is moved to y = 0 before filling, so a new
                 // chapter starts at the top.
@@ -1072,7 +1072,7 @@ namespace Torvitro
                     NullValueHandling = NullValueHandling.Ignore 
                 });
 
-            if (getRequest.isDone)
+            if (getRequest.result == UnityWebRequest.Result.Success)
             {
                 if (copyrightData != null)
                 {
@@ -1240,9 +1240,9 @@ namespace Torvitro
                     NullValueHandling = NullValueHandling.Ignore 
                 });
 
-            if (getRequest.isDone)
+            if (getRequest.result == UnityWebRequest.Result.Success)
             {
-                if (copyrightData != null)
+                if (copyrightData?.copyright != null)
                 {
                     copyrightText.text = "";
                     
@@ -1262,7 +1262,7 @@ namespace Torvitro
 
                     copyrightText.text = "Copyright information: " + date + " " + data + ". Organization(s): ";
 
-                    foreach (Organizations orgs in copyrightData.copyright.organizations)
+                    foreach (Organizations orgs in copyrightData.copyright.organizations ?? new List<Organizations>())
                     {
                         string org = "";
                         string website = "";
@@ -1305,7 +1305,7 @@ namespace Torvitro
                 getRequest.downloadHandler.text);
             
 
-            if (getRequest.isDone)
+            if (getRequest.result == UnityWebRequest.Result.Success)
             {
                 
             }

@@ -77,7 +77,7 @@ namespace Torvitro
             InstantiateLanguageButtons("Hawai’i Pidgin", "Hawai’i Pidgin", "hwc");
             InstantiateLanguageButtons("普通話", "普通話", "cmn");
             InstantiateLanguageButtons("粵語", "粵語", "yue");
-            InstantiateLanguageButtons("हिन्दी", "हिन्दी", "hns");
+            InstantiateLanguageButtons("हिन्दी", "हिन्दी", "hin");
             InstantiateLanguageButtons("Español", "Español", "spa");
             InstantiateLanguageButtons("Français", "Français", "fra");
             // Only this entry passes a language that differs from its autonym, so only its label

@@ -26,6 +26,9 @@ namespace UnityEngine.Networking
         public string url { get; set; }
         public DownloadHandler downloadHandler { get; set; }
         public bool isDone { get; private set; }
+        public Result result { get; private set; }
+
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError }
 
         public void SetRequestHeader(string name, string value) => m_Headers[name] = value;
 
@@ -41,10 +44,12 @@ namespace UnityEngine.Networking
                 using var response = s_Client.Send(message);
                 var body = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 if (downloadHandler != null) downloadHandler.text = body;
+                result = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
             }
             catch (Exception e) when (e is HttpRequestException || e is System.Threading.Tasks.TaskCanceledException)
             {
                 Debug.LogError(url + ": " + e.Message);
+                result = Result.ConnectionError;
             }
             isDone = true;
             return new UnityWebRequestAsyncOperation { isDone = true };
