@@ -101,7 +101,7 @@ public class VerseButtonWhiteText : MonoBehaviour
             if (currentCharCount < controlArray.Length)
             {
                 string newChar = Input.inputString;
-                for (int i = 0; i < newChar.Length; i++)
+                for (int i = 0; i < newChar.Length && currentCharCount < controlArray.Length; i++)
                 {
                     char j = newChar[i];
                     currentChar = j;
@@ -318,7 +318,6 @@ public class VerseButtonWhiteText : MonoBehaviour
                     {
                         currentCharCount = controlArray.Length;
                         _bibleBrain.IncrementCharactersTyped(currentCharCount);
-                        _bibleBrain.IncrementVersesTyped();
                         darkText.color = revealedColor;
                         wordCount = currentCharCount / 5;
                         _wpm = wordCount / (timer / 60);
@@ -328,8 +327,6 @@ public class VerseButtonWhiteText : MonoBehaviour
                         }
 
                         _bibleBrain.UpdateWpm(_wpm);
-
-                        anyMistakes = true;
                     }
                 }
                 else

@@ -97,6 +97,9 @@ public class TypingTests : SceneTest
         Assert.Equal("0", Text("CharactersTypedText"));
         Run("type , all ye nations: praise him, all ye people.");
         Assert.Equal(("61", "1", "Perfect!"), (Text("CharactersTypedText"), Text("VersesTypedText"), Text("InfoText")));
+
+        Run("toggle PreTextToggle on", "click OK", "type For his merciful kindness is great toward us: and the truth of the LORD endureth for ever. Praise ye the LORD.");
+        Assert.Equal("2", Text("VersesTypedText"));
     }
 
     [Fact]
